@@ -5,7 +5,7 @@ public class PauseMenu : MonoBehaviour
     public GameObject PauseUI;
 
     /// <summary>
-    /// Static, so the value persists across scene loads.
+    /// Static, so LevelLoader clears it when it leaves a paused level.
     /// </summary>
     public static bool levelPaused = false;
 

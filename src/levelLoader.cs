@@ -22,9 +22,10 @@ public class LevelLoader : MonoBehaviour
     //Restart
     public void restartLevelNow()
     {
-        // PauseMenu sets timeScale to 0, so it is reset here to keep the loaded scene from
-        // starting frozen.
+        // PauseMenu sets timeScale to 0 and levelPaused, so both are reset here to keep the loaded
+        // scene from starting frozen or needing a second key to pause.
         Time.timeScale = 1;
+        PauseMenu.levelPaused = false;
         StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().buildIndex));
         loadingScreen.SetActive(true);
     }
@@ -47,6 +48,7 @@ public class LevelLoader : MonoBehaviour
     public void goToMenu()
     {
         Time.timeScale = 1;
+        PauseMenu.levelPaused = false;
         StartCoroutine(LoadAsynchronously(0));
         loadingScreen.SetActive(true);
     }
