@@ -31,7 +31,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return GameObject.ActiveComponents().OfType<T>().FirstOrDefault();
         }
 
         // A destroyed object compares equal to null, as in Unity.
@@ -90,6 +90,11 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return components.OfType<T>().FirstOrDefault();
+        }
+
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return all.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
         }
 
         public static GameObject Find(string name)

@@ -21,11 +21,6 @@ namespace UnityEngine
                 Math.Clamp(point.y, center.y - half.y, center.y + half.y),
                 Math.Clamp(point.z, center.z - half.z, center.z + half.z));
         }
-
-        internal static IEnumerable<Collider> All()
-        {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>();
-        }
     }
 
     public class CharacterController : Collider
@@ -37,7 +32,7 @@ namespace UnityEngine
         {
             Vector3 from = transform.position;
             Vector3 to = from + motion;
-            foreach (Collider c in All().Where(c => c != this && !c.isTrigger))
+            foreach (Collider c in GameObject.ActiveComponents().OfType<Collider>().Where(c => c != this && !c.isTrigger))
             {
                 float top = c.transform.position.y + c.size.y / 2;
                 Vector3 below = c.Closest(new Vector3(to.x, top, to.z));
@@ -72,7 +67,7 @@ namespace UnityEngine
     {
         public static bool CheckSphere(Vector3 position, float radius, int layerMask)
         {
-            return Collider.All().Any(c => (layerMask & 1 << c.gameObject.layer) != 0 && (c.Closest(position) - position).magnitude <= radius);
+            return GameObject.ActiveComponents().OfType<Collider>().Any(c => (layerMask & 1 << c.gameObject.layer) != 0 && (c.Closest(position) - position).magnitude <= radius);
         }
     }
 
@@ -80,7 +75,7 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f;
 
-        public static Camera main => GameObject.all.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => GameObject.ActiveComponents().OfType<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
     }
 
     public enum CursorLockMode
