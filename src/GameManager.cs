@@ -66,14 +66,15 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        // GetInt returns 0 when "FOV" has never been saved; Settings.setFOV writes it.
-        int fov = PlayerPrefs.GetInt("FOV");
+        // An unset "FOV" reads 75, the same default as getSettings; Settings.setFOV writes it.
+        int fov = PlayerPrefs.GetInt("FOV", 75);
         Debug.Log(fov);
         Camera.main.fieldOfView = fov;
 
 
         // These flags are static and keep their values across scene loads, so they are cleared
-        // here; otherwise a key used in an earlier maze would stay locked.
+        // here; otherwise a key used in an earlier maze would stay locked, or a prompt left showing
+        // would keep the next maze's prompt from showing.
         ButtonEmpathy1IsActive = false;
         ButtonEmpathy2IsActive = false;
         ButtonEmpathy3IsActive = false;
@@ -83,6 +84,7 @@ public class GameManager : MonoBehaviour
         ButtonEmpathy7IsActive = false;
         ButtonEmpathy8IsActive = false;
         canPressNum = false;
+        ZoneEmpathyIsActive = false;
 
         // Shows the "no" mark until the timer starts.
         checkIfCanBePressed();
@@ -111,10 +113,11 @@ public class GameManager : MonoBehaviour
     // When player enter in zone instruction 2
     public void ActivateEmpathyPic()
     {
-        // There is no guard here, so each zone entry shows the picture again and queues another
-        // hide 12 seconds later.
+        // There is no guard here, so each zone entry shows the picture again; the hide queued by an
+        // earlier entry is dropped, so it hides 12 seconds after the last one.
         EmpathyZone2UI.SetActive(true);
         ZoneEmpathy2IsActive = true;
+        CancelInvoke("DeactivateEmpathyPic");
         Invoke("DeactivateEmpathyPic", 12f);
     }
 
@@ -152,13 +155,17 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// Uses scaled time, so pausing (timeScale 0) also delays the re-enable.
+    /// Uses scaled time, so pausing (timeScale 0) also delays the re-enable. A prompt that is
+    /// showing keeps the keys blocked; its hide re-enables them.
     /// </summary>
     IEnumerator allowpress(float delayTime = 12.0f)
     {
         yield return new WaitForSeconds(delayTime);
-        canPressNum = true;
-        Debug.Log("buttons can be pressed");
+        if (!ZoneEmpathyIsActive && !stopwatch.TimeEmpathyIsActive)
+        {
+            canPressNum = true;
+            Debug.Log("buttons can be pressed");
+        }
     }
 
 

@@ -29,6 +29,8 @@ public class stopwatch : MonoBehaviour
     void Start()
     {
         reset();
+        // Static, so a prompt left showing in an earlier maze is cleared here.
+        TimeEmpathyIsActive = false;
 
         // Zero is written at load, so the following scene reads 00:00 if the timer never ran.
         PlayerPrefs.SetFloat("sec" + (SceneManager.GetActiveScene().buildIndex).ToString(), seconds);

@@ -173,6 +173,11 @@ namespace UnityEngine
             invokes.Add((methodName, Time.elapsed + time));
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            invokes.RemoveAll(i => i.method == methodName);
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext())

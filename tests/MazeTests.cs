@@ -36,11 +36,14 @@ public class MazeTests
     [Fact]
     public void At90SecondsTheTimePromptShowsFor15SecondsAndBlocksTheKeys()
     {
-        var shows = Game.Maze("touch StartTimer", "wait 90.5", "key Alpha3", "show", "wait 15", "key Alpha3", "show");
+        var shows = Game.Maze("touch StartTimer", "wait 90.5", "key Alpha3", "show", "key P", "click Restart", "touch StartTimer", "wait 90.5", "key Alpha3", "show",
+            "wait 15", "key Alpha3", "show");
         Assert.Contains("EmpathyTimeUI", shows[0]);
         Assert.DoesNotContain("3 is pressed", shows[0]);
-        Assert.DoesNotContain("EmpathyTimeUI", shows[1]);
-        Assert.Contains("3 is pressed", shows[1]);
+        Assert.Contains("EmpathyTimeUI", shows[1]);
+        Assert.DoesNotContain("3 is pressed", shows[1]);
+        Assert.DoesNotContain("EmpathyTimeUI", shows[2]);
+        Assert.Contains("3 is pressed", shows[2]);
     }
 
     [Fact]
@@ -59,14 +62,16 @@ public class MazeTests
     [Fact]
     public void ZoneShowsTheTextPromptOnceAMazeAndThePictureOnEveryTouch()
     {
-        var shows = Game.Maze("touch StartTimer", "touch EmpathyZone", "key Alpha1", "show", "wait 12.5", "show", "touch EmpathyZone", "show");
+        var shows = Game.Maze("touch StartTimer", "key Alpha1", "wait 5", "touch EmpathyZone", "wait 7.5", "key Alpha2", "show", "key P", "click Restart",
+            "touch StartTimer", "touch EmpathyZone", "show", "wait 12.5", "show", "touch EmpathyZone", "wait 5", "touch EmpathyZone", "wait 7.5", "show");
         Assert.Contains("EmpathyZoneUI", shows[0]);
         Assert.Contains("EmpathyZone2UI", shows[0]);
-        Assert.DoesNotContain("1 is pressed", shows[0]);
-        Assert.DoesNotContain("EmpathyZoneUI", shows[1]);
-        Assert.DoesNotContain("EmpathyZone2UI", shows[1]);
+        Assert.DoesNotContain("2 is pressed", shows[0]);
+        Assert.Contains("EmpathyZoneUI", shows[1]);
         Assert.DoesNotContain("EmpathyZoneUI", shows[2]);
-        Assert.Contains("EmpathyZone2UI", shows[2]);
+        Assert.DoesNotContain("EmpathyZone2UI", shows[2]);
+        Assert.DoesNotContain("EmpathyZoneUI", shows[3]);
+        Assert.Contains("EmpathyZone2UI", shows[3]);
     }
 
     [Fact]
